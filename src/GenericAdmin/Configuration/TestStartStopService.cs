@@ -1,7 +1,7 @@
 using System;
 using System.ServiceProcess;
 using GenericAdmin.Configuration.Properties;
-using GenericAdmin.DataStorage;
+using static GenericAdmin.DataStorage;
 using VideoOS.Analytics.Config;
 
 namespace GenericAdmin.Configuration

@@ -1,7 +1,7 @@
 using System.Net.Sockets;
 using System.Threading;
 using GenericAdmin.Configuration.Properties;
-using GenericAdmin.DataStorage;
+using static GenericAdmin.DataStorage;
 
 namespace GenericAdmin.Configuration
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using GenericAdmin.Configuration.Properties;
-using GenericAdmin.DataStorage;
+using static GenericAdmin.DataStorage;
 using VideoOS.Common.Proxy.Server;
 using VideoOS.Sdk.SystemInformation;
 using VideoOS.Transact.Webservice;
