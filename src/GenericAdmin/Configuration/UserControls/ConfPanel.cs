@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace GenericAdmin.Configuration.UserControls
@@ -17,6 +18,14 @@ namespace GenericAdmin.Configuration.UserControls
         {
             Dock = DockStyle.Fill;
             Validating += ConfPanel_Validating;
+        }
+
+        /// <summary>
+        /// The size the panels are laid out for; docked, they grow with the window.
+        /// </summary>
+        protected override Size DefaultSize
+        {
+            get { return new Size(520, 640); }
         }
 
         /// <summary>
