@@ -17,6 +17,7 @@ namespace GenericAdmin.Tests
         public StartTests(AppFixture app)
         {
             _app = app;
+            app.Clear();
         }
 
         [Fact]

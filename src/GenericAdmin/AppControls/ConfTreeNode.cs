@@ -64,7 +64,7 @@ namespace GenericAdmin.AppControls
         private DataStorage.ServerInfo _serverInfo;
 
         public ServerTreeNode(DataStorage.ServerInfo serverInfo)
-            : base(serverInfo.ToString(), 2, 2, new VideoServer())
+            : base(serverInfo.ToString(), 2, 2, new VideoServerPanel())
         {
             _serverInfo = serverInfo;
             Contents.SetConfigurationData(serverInfo);

@@ -8,7 +8,7 @@ namespace GenericAdmin.UserControls
     /// connected, and its cameras. A change drops the connection; Configuration > Refresh connects
     /// anew.
     /// </summary>
-    public class VideoServer : GenericAdmin.Configuration.UserControls.ConfPanel
+    public class VideoServerPanel : GenericAdmin.Configuration.UserControls.ConfPanel
     {
         private static readonly AuthenticationType[] _authenticationTypes = { AuthenticationType.Basic, AuthenticationType.Windows, AuthenticationType.WindowsDefault };
 
@@ -28,7 +28,7 @@ namespace GenericAdmin.UserControls
         private System.Windows.Forms.Label label5;
         public System.Windows.Forms.ListBox _cameras;
 
-        public VideoServer()
+        public VideoServerPanel()
         {
             InitializeComponent();
         }
@@ -223,13 +223,13 @@ namespace GenericAdmin.UserControls
             this._cameras.Size = new System.Drawing.Size(499, 407);
             this._cameras.TabIndex = 10;
             // 
-            // VideoServer
+            // VideoServerPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.Controls.Add(this.groupBox1);
-            this.Name = "VideoServer";
+            this.Name = "VideoServerPanel";
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
