@@ -199,9 +199,10 @@ namespace GenericAdmin.Tests
             XmlDocument data = new XmlDocument();
             data.Load(Path.Combine(folder, "videoserver.xml"));
             int port = AppFixture.FreePort();
+            string adminPort = AppFixture.FreePort().ToString();
             data.DocumentElement.SetAttribute("port", port.ToString());
             foreach (XmlElement connection in data.SelectNodes("//connection"))
-                connection.SetAttribute("port", AppFixture.FreePort().ToString());
+                connection.SetAttribute("port", adminPort);
             string file = Path.Combine(AppFixture.Folder, "videoserver.xml");
             Directory.CreateDirectory(AppFixture.Folder);
             data.Save(file);
