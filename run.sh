@@ -12,7 +12,7 @@ hosts=stubs/HostStandIn/bin/Debug/net48
 case "$1" in
 test)
     xvfb-run -a -s "-screen 0 1280x1024x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-        tests/GenericAdmin.Tests/bin/Debug/net48/GenericAdmin.Tests.dll
+        tests/GenericAdmin.Tests/bin/Debug/net48/GenericAdmin.Tests.dll -noshadow
     ;;
 start)
     # The programs the tool starts: notepad.exe on the PATH, EventMappingTool.exe beside the tool,

@@ -135,16 +135,14 @@ namespace GenericAdmin.Tests
         [Fact]
         public void ProviderTestFailsWhenNoSourceOfThisMachineHasThePort()
         {
-            AppFixture.Run(() =>
-            {
-                DataStorage.ConnectionInfo connection = AddConnection(1);
-                TestDirector director = new TestDirector(new TestListView(), new ErrorListBox());
-                TestTransactProvider test = new TestTransactProvider(connection, director);
+            DataStorage.ConnectionInfo connection = null;
+            AppFixture.Run(() => connection = AddConnection(1));
+            TestDirector director = new TestDirector(new TestListView(), new ErrorListBox());
+            TestTransactProvider test = new TestTransactProvider(connection, director);
 
-                Assert.Equal(TestStatus.Failed, test.ExecuteTest(TestStatus.Succeeded));
-                Assert.Equal("The server " + _videoServer.Url + " has no transaction source for this computer on port 9101.", test.ErrorDescription);
-                Assert.Equal(TestStatus.Failed, director.TestStatus);
-            });
+            Assert.Equal(TestStatus.Failed, test.ExecuteTest(TestStatus.Succeeded));
+            Assert.Equal("The server " + _videoServer.Url + " has no transaction source for this computer on port 9101.", test.ErrorDescription);
+            Assert.Equal(TestStatus.Failed, director.TestStatus);
         }
 
         [Fact]
