@@ -11,7 +11,7 @@ hosts=stubs/HostStandIn/bin/Debug/net48
 
 case "$1" in
 test)
-    xvfb-run -a -s "-screen 0 1280x1024x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+    xvfb-run -a -s "-screen 0 1280x1024x24" mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
         tests/GenericAdmin.Tests/bin/Debug/net48/GenericAdmin.Tests.dll -noshadow
     ;;
 start)

@@ -30,6 +30,9 @@ namespace GenericAdmin.Tests
                 _app.ClickMenu("Edit", "Cut");
                 Assert.Equal("abef", box.Text);
                 Assert.Equal("cd", Clipboard.GetText());
+                _app.ClickMenu("Edit", "Undo");
+                Assert.Equal("abcdef", box.Text);
+                box.Text = "abef";
 
                 box.Select(4, 0);
                 _app.ClickMenu("Edit", "Paste");
