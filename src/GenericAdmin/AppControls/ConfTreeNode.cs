@@ -47,6 +47,15 @@ namespace GenericAdmin.AppControls
         }
 
         /// <summary>
+        /// Adds an entry under this group node and returns it.
+        /// </summary>
+        protected T AddNode<T>(T node) where T : TreeNode
+        {
+            Nodes.Add(node);
+            return node;
+        }
+
+        /// <summary>
         /// Called when the panel's data changed.
         /// </summary>
         protected virtual void UpdateNode()
@@ -154,9 +163,7 @@ namespace GenericAdmin.AppControls
 
         public ServerTreeNode AddServer(DataStorage.ServerInfo serverInfo)
         {
-            ServerTreeNode node = new ServerTreeNode(serverInfo);
-            Nodes.Add(node);
-            return node;
+            return AddNode(new ServerTreeNode(serverInfo));
         }
     }
 
@@ -169,9 +176,7 @@ namespace GenericAdmin.AppControls
 
         public ConnectionTreeNode AddConnection(DataStorage.ConnectionInfo connectionInfo)
         {
-            ConnectionTreeNode node = new ConnectionTreeNode(connectionInfo);
-            Nodes.Add(node);
-            return node;
+            return AddNode(new ConnectionTreeNode(connectionInfo));
         }
 
         /// <summary>
@@ -193,9 +198,7 @@ namespace GenericAdmin.AppControls
 
         public ListTreeNode AddList(DataStorage.ListInfo listInfo)
         {
-            ListTreeNode node = new ListTreeNode(listInfo);
-            Nodes.Add(node);
-            return node;
+            return AddNode(new ListTreeNode(listInfo));
         }
     }
 
@@ -208,9 +211,8 @@ namespace GenericAdmin.AppControls
 
         public ConfTreeNode AddLicense(string license)
         {
-            ConfTreeNode node = new ConfTreeNode("License Management", 5, 5, new LicenseCheck());
+            ConfTreeNode node = AddNode(new ConfTreeNode("License Management", 5, 5, new LicenseCheck()));
             node.Contents.SetConfigurationData(license);
-            Nodes.Add(node);
             return node;
         }
     }
