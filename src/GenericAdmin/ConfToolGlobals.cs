@@ -46,16 +46,7 @@ namespace GenericAdmin
             CLKKey = "ConnectionLicenseKey";
             ProductCode = "XPA-GENERIC-20";
             ProductMaintenanceKey = "InstallationDate";
-            SerialNumber = ReadPluginValue("SerialNumber");
-        }
-
-        private static string ReadPluginValue(string name)
-        {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegistryKeyPlugin))
-            {
-                object value = key == null ? null : key.GetValue(name);
-                return value == null ? "" : value.ToString();
-            }
+            SerialNumber = (Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + RegistryKeyPlugin, "SerialNumber", "") ?? "").ToString();
         }
     }
 }
