@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using AnalyticsConfiguration.UserControls;
 using GenericAdmin.AppControls;
 using Xunit;
@@ -67,6 +68,36 @@ namespace GenericAdmin.Tests
                     Assert.False(second.ValidateInput());
                     Assert.Equal(new[] { "The list name cannot be empty.", "A list named 'Untitled list' already exists." }, dialogs.Messages);
                 }
+            });
+        }
+
+        private void Save()
+        {
+            _app.Form.UpdateTitlebar(false);
+            _app.ClickMenu("File", "Save");
+        }
+
+        [Fact]
+        public void SavingAListUnderAnotherListsNameLeavesThatListsAddresses()
+        {
+            AppFixture.Run(() =>
+            {
+                Lists trusted = AddList();
+                trusted._listName.Text = "Trusted";
+                Insert(trusted, "10.0.0.5");
+                Lists second = AddList();
+                second._listName.Text = "Trusted";
+                Insert(second, "172.16.0.9");
+                Save();
+                Assert.Equal(new[] { "10.0.0.5" }, Addresses(trusted));
+
+                second._listName.Text = "Staff";
+                Save();
+
+                XmlDocument saved = new XmlDocument();
+                saved.Load(Path.Combine(ConfToolGlobals.ConfigurationPath, ConfToolGlobals.ConfigurationFile));
+                Assert.Equal("10.0.0.5", saved.SelectSingleNode("//PositiveList[@name='Trusted']/ip/object_name").InnerText);
+                Assert.Equal("172.16.0.9", saved.SelectSingleNode("//PositiveList[@name='Staff']/ip/object_name").InnerText);
             });
         }
 

@@ -106,9 +106,9 @@ namespace AnalyticsConfiguration.UserControls
         /// </summary>
         public override void SaveData()
         {
-            // A blank name skips saving entirely, so edits made while the name is empty are not
-            // written through EditList.
-            if (!string.IsNullOrEmpty(_listName.Text))  // Lazy Lists issue 10502
+            // A blank name, or another list's name, skips saving entirely, so edits made while the
+            // name is empty or taken are not written through EditList into the wrong list.
+            if (!string.IsNullOrEmpty(_listName.Text) && !NameAlreadyUsed(_listName.Text))  // Lazy Lists issue 10502
                 _dataStore.EditList(_listName.Text, _listDescription.Text, _items); 
         }
 
