@@ -58,6 +58,7 @@ namespace GenericAdmin.Tests
 
             AppFixture.Run(() => _app.ClickMenu("Tools", "Restart Server"));
             Assert.Equal("Running", AppFixture.ServiceState());
+            Assert.Equal("Server: Running", ServiceStatusText());
 
             AppFixture.Run(() => _app.ClickMenu("Tools", "Stop Server"));
             Assert.Equal("Stopped", AppFixture.ServiceState());
