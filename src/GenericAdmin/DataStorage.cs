@@ -605,19 +605,21 @@ namespace GenericAdmin
                         throw new TransactSourceException(Resources.ServerConnectionFailed);
                     }
 
-                    string port = GetTransactPort(_systemInfo);
-
-                    Uri host = new Uri(_systemInfo.Url);
-                    string url = "http://" + host.Host + ((!string.IsNullOrEmpty(port)) ? ":" + port : "") + "/Admin"; // Default if no configuration detected.
+                    string port = "";
+                    TransactAdminWebServiceClient nhttps = null;
                     try
                     {
+                        port = GetTransactPort(_systemInfo);
+
+                        Uri host = new Uri(_systemInfo.Url);
+                        string url = "http://" + host.Host + ((!string.IsNullOrEmpty(port)) ? ":" + port : "") + "/Admin"; // Default if no configuration detected.
                         System.ServiceModel.EndpointAddress Ea = new System.ServiceModel.EndpointAddress(url);
                         System.ServiceModel.BasicHttpBinding bha = new System.ServiceModel.BasicHttpBinding();
                         // The receive limit is raised to 2097152 bytes (2 MiB). A larger provider,
                         // source or property reply still fails and surfaces as a
                         // TransactSourceException.
                         bha.MaxReceivedMessageSize = 2097152;
-                        TransactAdminWebServiceClient nhttps = new TransactAdminWebServiceClient(bha, Ea);
+                        nhttps = new TransactAdminWebServiceClient(bha, Ea);
                         // The service id is not sent as-is. Every later call on this client gets
                         // the Base64 MD5 hash of the id instead, so all calls must pass the same
                         // hashed value.
@@ -659,9 +661,12 @@ namespace GenericAdmin
                                 }
                             }
                         }
+                        nhttps.Close();
                     }
                     catch (Exception e)
                     {
+                        if (nhttps != null)
+                            nhttps.Abort();
                         // Every service error is rewrapped with the resolved port in the message.
                         // Callers only need to catch TransactSourceException.
                         throw new TransactSourceException(e.Message + "\n\n" + String.Format(Resources.TransactErrorMessage, port));

@@ -237,10 +237,10 @@ namespace GenericAdmin
                 // With no resolver, external DTDs and entities referenced by the file are not
                 // fetched.
                 XMLReader.XmlResolver = null;
-                XMLReader.Read();
 
                 try
                 {
+                    XMLReader.Read();
                     XMLDoc.Load(XMLReader);
                     //Get analytics server GUID
                     XmlNodeList nodeList = XMLDoc.SelectNodes("AnalyticsSettings");
@@ -687,12 +687,15 @@ namespace GenericAdmin
                             UpdateServiceStatus(ServiceStatus.Stopped);
                         }
                     }
-
-                    service.Close();
                 }
                 catch
                 {
                     UpdateServiceStatus(ServiceStatus.Error);
+                }
+                finally
+                {
+                    if (service != null)
+                        service.Close();
                 }
 
                 Thread.Sleep(500);
@@ -780,10 +783,11 @@ namespace GenericAdmin
 
             foreach (string subkeyname in key.GetSubKeyNames())
             {
-                RegistryKey subkey = key.OpenSubKey(subkeyname);
-                if (RegistrySearch(subkey, substr))
-                    return true;
-                subkey.Close();
+                using (RegistryKey subkey = key.OpenSubKey(subkeyname))
+                {
+                    if (RegistrySearch(subkey, substr))
+                        return true;
+                }
             }
 
             return false;

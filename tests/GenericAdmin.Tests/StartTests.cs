@@ -75,5 +75,22 @@ namespace GenericAdmin.Tests
                 Assert.Contains(_app.Form.TreeView.Nodes[2].Nodes.Cast<TreeNode>(), n => n.Text == "Saved list");
             });
         }
+
+        [Fact]
+        public void AConfigurationFileThatIsNotXmlShowsItsErrorInsteadOfEndingTheStart()
+        {
+            string file = Path.Combine(ConfToolGlobals.ConfigurationPath, ConfToolGlobals.ConfigurationFile);
+            AppFixture.Run(() =>
+            {
+                Directory.CreateDirectory(ConfToolGlobals.ConfigurationPath);
+                File.WriteAllText(file, "not xml");
+                using (Dialogs dialogs = new Dialogs(DialogResult.OK))
+                {
+                    _app.Form.ReadXMLFile();
+                    Assert.Equal(new[] { "Data at the root level is invalid. Line 1, position 1." }, dialogs.Messages);
+                }
+                File.Delete(file);
+            });
+        }
     }
 }

@@ -102,19 +102,19 @@ namespace GenericAdmin.AppControls
                 if ((e.State & DrawItemState.Focus) == 0)
                 {
                     //  Set drawing colors to be GDI system color values.
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), bounds);
+                    e.Graphics.FillRectangle(SystemBrushes.Window, bounds);
                     e.Graphics.DrawString(itemText,
                         this.Font,
-                        new SolidBrush(SystemColors.WindowText),
+                        SystemBrushes.WindowText,
                         bounds);
                 }
                 else
                 {
                     //  Set drawing colors to be GDI system color values.
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), bounds);
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
                     e.Graphics.DrawString(itemText,
                         this.Font,
-                        new SolidBrush(SystemColors.HighlightText),
+                        SystemBrushes.HighlightText,
                         bounds);
                 }
             }

@@ -34,9 +34,10 @@ namespace GenericAdmin.Configuration
                 return TestStatus.Failed;
             }
 
+            ServiceController sc = null;
             try
             {
-                ServiceController sc = new ServiceController(ConfToolGlobals.ServiceName);
+                sc = new ServiceController(ConfToolGlobals.ServiceName);
                 if (sc != null)
                 {
                     // Start the service
@@ -61,8 +62,6 @@ namespace GenericAdmin.Configuration
                             testStatus = TestStatus.Failed;
                         }
                     }
-
-                    sc.Close();
                 }
             }
             catch (Exception ex)
@@ -71,6 +70,11 @@ namespace GenericAdmin.Configuration
                 // readable name for the error list.
                 _errorDescription = ex.Message.Replace("computer '.'", Resources.LocalComputer);
                 testStatus = TestStatus.Failed;
+            }
+            finally
+            {
+                if (sc != null)
+                    sc.Close();
             }
 
             return testStatus;

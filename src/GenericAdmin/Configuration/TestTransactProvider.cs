@@ -191,7 +191,8 @@ namespace GenericAdmin.Configuration
         private bool CheckTransactProvider()
         {
 
-            Dictionary<string, string> serverNames = new Dictionary<string, string>();
+            // Uri lower-cases the source host below, so names are compared ignoring case.
+            Dictionary<string, string> serverNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             // The source host may be stored as the machine name or as any of its addresses, so all
             // are collected for the match below.
             serverNames.Add(Dns.GetHostName(), "");
@@ -245,11 +246,23 @@ namespace GenericAdmin.Configuration
             }
 
             TestStatus testStatus = TestStatus.Succeeded;
-            // Short-circuit: the provider check runs only when initialisation produced a client
-            // and token.
-            if (!InitializeTest() || !CheckTransactProvider())
+            try
             {
-                testStatus = TestStatus.Failed;
+                // Short-circuit: the provider check runs only when initialisation produced a client
+                // and token.
+                if (!InitializeTest() || !CheckTransactProvider())
+                {
+                    testStatus = TestStatus.Failed;
+                }
+            }
+            catch
+            {
+                // A failed call leaves the client to be released here; the test then fails.
+                if (_webServiceClient != null)
+                {
+                    _webServiceClient.Abort();
+                }
+                throw;
             }
             // The client may exist even when the check failed, so it is closed on both paths.
             if (_webServiceClient != null)

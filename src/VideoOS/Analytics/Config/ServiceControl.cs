@@ -270,6 +270,10 @@ namespace VideoOS.Analytics.Config
                     // false.
                     success = false;
                 }
+                finally
+                {
+                    serviceController.Close();
+                }
             }
             catch (Exception)
             {
