@@ -376,7 +376,7 @@ namespace GenericAdmin
             #region Public Constructors
 
             /// <summary>
-            /// Initializes a new instpance of the <see cref="ServerInfo" /> class.
+            /// Initializes a new instance of the <see cref="ServerInfo" /> class.
             /// </summary>
             /// <param name="server">The server URI without the ".../System" path.</param>
             /// <param name="user">The user name.</param>
@@ -555,7 +555,7 @@ namespace GenericAdmin
                         }
                         catch (Exception)
                         {
-                            // Consume all exceptions, server is just set to disconnected by by the SystemInfo object.
+                            // Consume all exceptions, server is just set to disconnected by the SystemInfo object.
                         }
                     }
                 }
@@ -606,26 +606,26 @@ namespace GenericAdmin
                     }
 
                     string port = "";
-                    TransactAdminWebServiceClient nhttps = null;
+                    TransactAdminWebServiceClient client = null;
                     try
                     {
                         port = GetTransactPort(_systemInfo);
 
                         Uri host = new Uri(_systemInfo.Url);
                         string url = "http://" + host.Host + ((!string.IsNullOrEmpty(port)) ? ":" + port : "") + "/Admin"; // Default if no configuration detected.
-                        System.ServiceModel.EndpointAddress Ea = new System.ServiceModel.EndpointAddress(url);
-                        System.ServiceModel.BasicHttpBinding bha = new System.ServiceModel.BasicHttpBinding();
+                        System.ServiceModel.EndpointAddress endpoint = new System.ServiceModel.EndpointAddress(url);
+                        System.ServiceModel.BasicHttpBinding binding = new System.ServiceModel.BasicHttpBinding();
                         // The receive limit is raised to 2097152 bytes (2 MiB). A larger provider,
                         // source or property reply still fails and surfaces as a
                         // TransactSourceException.
-                        bha.MaxReceivedMessageSize = 2097152;
-                        nhttps = new TransactAdminWebServiceClient(bha, Ea);
+                        binding.MaxReceivedMessageSize = 2097152;
+                        client = new TransactAdminWebServiceClient(binding, endpoint);
                         // The service id is not sent as-is. Every later call on this client gets
                         // the Base64 MD5 hash of the id instead, so all calls must pass the same
                         // hashed value.
-                        string id = EncryptTransactID(nhttps.GetId().ToString());
+                        string id = EncryptTransactID(client.GetId().ToString());
 
-                        var providers = nhttps.GetProviders(id);
+                        var providers = client.GetProviders(id);
 
                         foreach (var provider in providers)
                         {
@@ -633,11 +633,11 @@ namespace GenericAdmin
                             // Sources of all other providers never reach the list.
                             if (provider.Name.Equals("Analytics Transact provider", StringComparison.OrdinalIgnoreCase))
                             {
-                                var sources = nhttps.GetSourcesForProvider(id, provider.Id);
+                                var sources = client.GetSourcesForProvider(id, provider.Id);
 
                                 foreach (var source in sources)
                                 {
-                                    var configuration = nhttps.GetConfiguration(id, source.Id);
+                                    var configuration = client.GetConfiguration(id, source.Id);
 
                                     // A source whose configuration id is Guid.Empty has no
                                     // configuration, so it is skipped and never added.
@@ -647,7 +647,7 @@ namespace GenericAdmin
                                     // The port stays empty when no "PortNumber" property exists.
                                     // The first matching property wins.
                                     var targetPort = "";
-                                    var properties = nhttps.GetPropertiesForConfiguration(id, provider.Id, configuration.Id);
+                                    var properties = client.GetPropertiesForConfiguration(id, provider.Id, configuration.Id);
                                     foreach (var property in properties)
                                     {
                                         if (property.Key == "PortNumber")
@@ -661,12 +661,12 @@ namespace GenericAdmin
                                 }
                             }
                         }
-                        nhttps.Close();
+                        client.Close();
                     }
                     catch (Exception e)
                     {
-                        if (nhttps != null)
-                            nhttps.Abort();
+                        if (client != null)
+                            client.Abort();
                         // Every service error is rewrapped with the resolved port in the message.
                         // Callers only need to catch TransactSourceException.
                         throw new TransactSourceException(e.Message + "\n\n" + String.Format(Resources.TransactErrorMessage, port));
@@ -758,15 +758,15 @@ namespace GenericAdmin
                             throw new TransactSourceException(Resources.ServerConnectionFailed);
                         }
 
-                        foreach (var l in systemConfiguration.Licenses)
+                        foreach (var license in systemConfiguration.Licenses)
                         {
                             // Licenses are first filtered by a plain substring test. Only the
                             // matching ones are parsed as XML, and a matching license whose data
                             // is not valid XML makes LoadXml throw.
-                            if (l.Data.Contains("VideoOS.RemoteClient.Plugin.Transact\\TransactPlugin"))
+                            if (license.Data.Contains("VideoOS.RemoteClient.Plugin.Transact\\TransactPlugin"))
                             {
                                 var licenseDoc = new XmlDocument();
-                                licenseDoc.LoadXml(l.Data);
+                                licenseDoc.LoadXml(license.Data);
                                 var connectionNode = licenseDoc.SelectSingleNode("pluginconfiguration/transactplugin/connections/connection");
                                 if (connectionNode != null)
                                 {
@@ -1294,7 +1294,7 @@ namespace GenericAdmin
         /// </summary>
         public List<string> ReadListItems(string filename)
         {
-            var items = new System.Collections.Generic.List<string>();
+            var items = new List<string>();
 
             if (File.Exists(filename))
             {
@@ -1444,8 +1444,8 @@ namespace GenericAdmin
             // stored as an empty element.
             if (serverInfo.Password != "")
             {
-                Crypto c = new Crypto();
-                password = c.Encrypt(serverInfo.Password, ConfToolGlobals.EncryptionKey);
+                Crypto crypto = new Crypto();
+                password = crypto.Encrypt(serverInfo.Password, ConfToolGlobals.EncryptionKey);
             }
             else
             {
