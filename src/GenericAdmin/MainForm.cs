@@ -100,11 +100,11 @@ namespace GenericAdmin
         {
         }
 
-        private void Initilize()
+        private void Initialize()
         {
             InitializeComponent();
 
-            InilializeSetupViewer();
+            InitializeSetupViewer();
             Icon = ConfToolGlobals.ApplicationIcon;
 
             // The group nodes must exist before loading, since parsing adds its entries under
@@ -144,10 +144,10 @@ namespace GenericAdmin
             if (_instance == null)
             {
                 _instance = new MainForm();
-                _instance.Initilize();
+                _instance.Initialize();
                 // InitializedEvent is raised without a null check, so an observer must subscribe
                 // before the first GetInstance call.
-                InitializedEvent(); // Notify observers of initilization
+                InitializedEvent(); // Notify observers of initialization
             }
             return _instance;
         }
@@ -210,7 +210,7 @@ namespace GenericAdmin
         /// <summary>
         /// The order of adding sets the order of the groups in the tree.
         /// </summary>
-        public void InilializeSetupViewer()
+        public void InitializeSetupViewer()
         {
             _serverGroupNode = (ServerGroupTreeNode)this.TreeView.AddItem(new ServerGroupTreeNode());
             _connectionGroupNode = (ConnectionGroupTreeNode)this.TreeView.AddItem(new ConnectionGroupTreeNode());
@@ -226,24 +226,24 @@ namespace GenericAdmin
         /// </summary>
         public void ReadXMLFile()
         {
-            XmlDocument XMLDoc = new XmlDocument();
+            XmlDocument xmlDoc = new XmlDocument();
 
-            string XMLPath = Path.Combine(ConfToolGlobals.ConfigurationPath, ConfToolGlobals.ConfigurationFile);
+            string xmlPath = Path.Combine(ConfToolGlobals.ConfigurationPath, ConfToolGlobals.ConfigurationFile);
             _dataStore.SoftwareLicenseCode = InstallationType.GetSoftwareLicenseCode();
 
-            if (File.Exists(XMLPath))
+            if (File.Exists(xmlPath))
             {
-                XmlTextReader XMLReader = new XmlTextReader(XMLPath);
+                XmlTextReader xmlReader = new XmlTextReader(xmlPath);
                 // With no resolver, external DTDs and entities referenced by the file are not
                 // fetched.
-                XMLReader.XmlResolver = null;
+                xmlReader.XmlResolver = null;
 
                 try
                 {
-                    XMLReader.Read();
-                    XMLDoc.Load(XMLReader);
+                    xmlReader.Read();
+                    xmlDoc.Load(xmlReader);
                     //Get analytics server GUID
-                    XmlNodeList nodeList = XMLDoc.SelectNodes("AnalyticsSettings");
+                    XmlNodeList nodeList = xmlDoc.SelectNodes("AnalyticsSettings");
                     // Only the first AnalyticsSettings element is used. When it has no
                     // analytics_server_guid, the stored value is left unchanged.
                     foreach (XmlNode node in nodeList)
@@ -257,7 +257,7 @@ namespace GenericAdmin
                     }
 
                     // Get the analysis group (list) setup
-                    nodeList = XMLDoc.SelectNodes("AnalyticsSettings/PositiveLists/PositiveList");
+                    nodeList = xmlDoc.SelectNodes("AnalyticsSettings/PositiveLists/PositiveList");
                     foreach (XmlNode node in nodeList)
                     {
                         string name = "";
@@ -279,20 +279,20 @@ namespace GenericAdmin
                         XmlNodeList ipNodeList = element.SelectNodes("ip");
                         foreach (XmlNode ipNode in ipNodeList)
                         {
-                            string strip = "";
-                            string striptype = "";
+                            string objectName = "";
+                            string objectType = "";
                             string timestamp = "";
                             string timestamptype = "";
                             // object_name is required for every ip entry. now_time_stamp is
                             // optional and defaults to empty strings.
-                            strip = ipNode["object_name"].InnerText;
-                            striptype = ipNode["object_name"].GetAttribute("type");
+                            objectName = ipNode["object_name"].InnerText;
+                            objectType = ipNode["object_name"].GetAttribute("type");
                             if (ipNode["now_time_stamp"] != null)
                             {
                                 timestamp = ipNode["now_time_stamp"].InnerText;
                                 timestamptype = ipNode["now_time_stamp"].GetAttribute("type");
                             }
-                            DataStorage.IpInfo ip = new DataStorage.IpInfo(strip, striptype, timestamp, timestamptype);
+                            DataStorage.IpInfo ip = new DataStorage.IpInfo(objectName, objectType, timestamp, timestamptype);
                             iplist.Add(ip);
                         }
 
@@ -305,7 +305,7 @@ namespace GenericAdmin
                     }
 
                     // Get the analytics server setup
-                    nodeList = XMLDoc.SelectNodes("AnalyticsSettings/Servers/Server");
+                    nodeList = xmlDoc.SelectNodes("AnalyticsSettings/Servers/Server");
                     // Servers are parsed before connections because ParseConnection looks up its
                     // server by image_server_url among servers already in the store.
                     foreach (XmlNode node in nodeList)
@@ -313,7 +313,7 @@ namespace GenericAdmin
                         ParseServer(node);
                     }
 
-                    XmlNode Connections = XMLDoc.SelectSingleNode("AnalyticsSettings/Connections");
+                    XmlNode Connections = xmlDoc.SelectSingleNode("AnalyticsSettings/Connections");
                     if (Connections["connection_license_key"] != null)
                     {
                         _dataStore.ConnectionLicenseKey = Connections["connection_license_key"].InnerText;
@@ -323,19 +323,19 @@ namespace GenericAdmin
                         _dataStore.ConnectionLicenseKey = "";
                     }
                     // Get the Connections setup
-                    nodeList = XMLDoc.SelectNodes("AnalyticsSettings/Connections/Connection");
+                    nodeList = xmlDoc.SelectNodes("AnalyticsSettings/Connections/Connection");
                     ParseConnectionList(nodeList, true);
 
                     // Get the disabled Connections setup
-                    nodeList = XMLDoc.SelectNodes("AnalyticsSettings/DisabledConnections/Connection");
+                    nodeList = xmlDoc.SelectNodes("AnalyticsSettings/DisabledConnections/Connection");
                     ParseConnectionList(nodeList, false);
 
-                    XMLReader.Close();
+                    xmlReader.Close();
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
-                    XMLReader.Close();
+                    xmlReader.Close();
                 }
             }
             if (string.IsNullOrEmpty(_dataStore.ConnectionLicenseKey))
@@ -490,19 +490,19 @@ namespace GenericAdmin
         public bool SaveAndRestart()
         {
 
-            DialogResult DResult;
+            DialogResult result;
             if (_dataStore.Updated)
             {
-                DResult = MessageBox.Show(Resources.SaveChangesDlgMsg,
+                result = MessageBox.Show(Resources.SaveChangesDlgMsg,
                     Resources.SaveChangesDlgCaption,
                     MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 
-                if (DResult == DialogResult.Yes)
+                if (result == DialogResult.Yes)
                 {
                     SaveConfigurationFile();
                 }
-                else if (DResult == DialogResult.Cancel)
+                else if (result == DialogResult.Cancel)
                 {
                     return false;
                 }
@@ -514,11 +514,11 @@ namespace GenericAdmin
                 ServiceStatus status = ServiceControl.GetServiceStatus(ConfToolGlobals.ServiceName, 5);
                 if (status == ServiceStatus.Running || status == ServiceStatus.Stopped)
                 {
-                    DResult = MessageBox.Show(Resources.RestartServiceDlgMsg,
+                    result = MessageBox.Show(Resources.RestartServiceDlgMsg,
                     Resources.RestartServiceDlgCaption,
                     MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-                    if (DResult == DialogResult.Yes)
+                    if (result == DialogResult.Yes)
                     {
                         if (status == ServiceStatus.Running)
                         {
@@ -529,7 +529,7 @@ namespace GenericAdmin
                             StartServer();
                         }
                     }
-                    else if (DResult == DialogResult.Cancel)
+                    else if (result == DialogResult.Cancel)
                     {
                         return false;
                     }                    
@@ -884,7 +884,7 @@ namespace GenericAdmin
         /// Renames each connection node after its connection's display name. Nodes with other tags
         /// are skipped.
         /// </summary>
-        private void _saveRenbedor_Click(object sender, EventArgs e)
+        private void _renameConnectionNodes_Click(object sender, EventArgs e)
         {
             // Find connection nodes
             for (TreeNode node = this._connectionGroupNode.FirstNode; node != null; node = node.NextNode)
@@ -1245,8 +1245,8 @@ namespace GenericAdmin
 
         private void HelpAbout_Click(object sender, System.EventArgs e)
         {
-            DialogAbout DAbout = new DialogAbout();
-            DAbout.ShowDialog(this);
+            DialogAbout aboutDialog = new DialogAbout();
+            aboutDialog.ShowDialog(this);
         }
 
         /// <summary>
