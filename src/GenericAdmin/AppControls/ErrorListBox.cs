@@ -45,7 +45,7 @@ namespace GenericAdmin.AppControls
         {
             // Text wraps within the list width minus the icon column, e.g. 300 pixels wide gives
             // 280 for the message.
-            int _formattingWidth = (this.Width - _iconWidth);
+            int formattingWidth = (this.Width - _iconWidth);
             //  Don't do anything in design mode.
             if (this.Site != null)
             {
@@ -61,7 +61,7 @@ namespace GenericAdmin.AppControls
                 string itemText = ((ListViewItem)this.Items[e.Index]).Text;
                 
                 //  Figure out how the formatting will go.
-                SizeF stringSize = e.Graphics.MeasureString(itemText, this.Font, _formattingWidth);
+                SizeF stringSize = e.Graphics.MeasureString(itemText, this.Font, formattingWidth);
 
                 //  Width is that which is allowed in formatting string width.
                 //  Height is result of string formatting operation.

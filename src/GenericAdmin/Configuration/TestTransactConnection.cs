@@ -60,7 +60,7 @@ namespace GenericAdmin.Configuration
             {
                 if (_listener.Pending())
                 {
-                    _client = (TcpClient)_listener.AcceptTcpClient();             
+                    _client = _listener.AcceptTcpClient();
                     connection = true;
                     // Only the arrival of a connection is checked; no data is read.
                     _client.Close();

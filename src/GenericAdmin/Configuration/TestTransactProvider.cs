@@ -62,9 +62,9 @@ namespace GenericAdmin.Configuration
             if (transactNode != null)
             {
                 // Any of the id, port or host attributes missing throws here.
-                _transactToken = EncryptTransactID(transactNode.Attributes["id"].Value.ToString());
-                _transactPort = transactNode.Attributes["port"].Value.ToString();
-                _transactHost = transactNode.Attributes["host"].Value.ToString();
+                _transactToken = EncryptTransactID(transactNode.Attributes["id"].Value);
+                _transactPort = transactNode.Attributes["port"].Value;
+                _transactHost = transactNode.Attributes["host"].Value;
             }
         }
 
@@ -79,9 +79,9 @@ namespace GenericAdmin.Configuration
             }
 
             // serverInfo.Host must be an absolute URI or the Uri constructor throws.
-            System.Uri myURI = new Uri(serverInfo.Host);
-            string port = myURI.Port.ToString();
-            string server = myURI.Host;
+            System.Uri serverUri = new Uri(serverInfo.Host);
+            string port = serverUri.Port.ToString();
+            string server = serverUri.Host;
 
             // The system information read below needs a live connection to the server.
             if (!serverInfo.IsConnected)
@@ -105,7 +105,7 @@ namespace GenericAdmin.Configuration
 
                     foreach (XmlNode pluginNode in clientConfiguration.SelectNodes("/methodresponse/*/pluginconfigurations/pluginconfiguration"))
                     {
-                        if (pluginNode.Attributes["plugin"].Value.ToString().Equals("VideoOS.RemoteClient.Plugin.Transact\\TransactPlugin"))
+                        if (pluginNode.Attributes["plugin"].Value.Equals("VideoOS.RemoteClient.Plugin.Transact\\TransactPlugin"))
                         {
                             ParseTransactNode(pluginNode.SelectSingleNode("transactplugin/connections/connection"));
                             // Only the first matching plugin entry and its first connection are
@@ -212,16 +212,16 @@ namespace GenericAdmin.Configuration
                 // searched.
                 if (transactProvider.Name.Equals("Tcp Xml Transact provider", StringComparison.OrdinalIgnoreCase))
                 {
-                    WSTransactSource[] sourcesIDs = _webServiceClient.GetSourcesForProvider(_transactToken, transactProvider.Id);
+                    WSTransactSource[] sources = _webServiceClient.GetSourcesForProvider(_transactToken, transactProvider.Id);
                     
-                    foreach (WSTransactSource transactSourceId in sourcesIDs)
+                    foreach (WSTransactSource transactSource in sources)
                     {
-                        WSTransactProperty[] sourceProperties = _webServiceClient.GetPropertiesForSource(_transactToken, transactSourceId.Id);
+                        WSTransactProperty[] sourceProperties = _webServiceClient.GetPropertiesForSource(_transactToken, transactSource.Id);
                         System.Collections.Specialized.NameValueCollection propertiesCollection = PropertyArrayToNameValueCollection(sourceProperties);
-                        Uri sourceUtri = new Uri((propertiesCollection["Host"].Contains("http://") ? "" : "http://") + propertiesCollection["Host"] + ":" + propertiesCollection["PortNumber"]);
+                        Uri sourceUri = new Uri((propertiesCollection["Host"].Contains("http://") ? "" : "http://") + propertiesCollection["Host"] + ":" + propertiesCollection["PortNumber"]);
                         // Both the host must be this machine and the port must equal the
                         // configured one, compared as exact strings.
-                        if (serverNames.ContainsKey(sourceUtri.DnsSafeHost) && _connectionInfo.TransactSource.Port.Equals(propertiesCollection["PortNumber"]))
+                        if (serverNames.ContainsKey(sourceUri.DnsSafeHost) && _connectionInfo.TransactSource.Port.Equals(propertiesCollection["PortNumber"]))
                         {
                             return true;
                         }

@@ -257,9 +257,8 @@ namespace VideoOS.Analytics.Config
                     }
                     else
                     {
-                        // One second is 10,000,000 ticks, so a timeOut of 5 becomes a span of
-                        // 50,000,000 ticks; the long cast keeps large values from overflowing int.
-                        TimeSpan span = new TimeSpan((long)timeOut * 10000000);
+                        // TicksPerSecond is a long, so large values of timeOut do not overflow int.
+                        TimeSpan span = new TimeSpan(timeOut * TimeSpan.TicksPerSecond);
                         serviceController.WaitForStatus(controllerStatus, span);
                     }
 
