@@ -12,7 +12,7 @@ namespace AnalyticsConfiguration.UserControls
     /// </summary>
     public class Lists : GenericAdmin.Configuration.UserControls.ConfPanel
     {
-        private string _ListNameOrig;
+        private string _listNameOrig;
         private string _listname;
 
         public string Listname
@@ -97,7 +97,7 @@ namespace AnalyticsConfiguration.UserControls
                 {
                     _listItems.Items.Add(oldAddress.ObjectName); 
                 }
-                _ListNameOrig = _listInfo.Name;
+                _listNameOrig = _listInfo.Name;
             }
         }
 
@@ -142,7 +142,7 @@ namespace AnalyticsConfiguration.UserControls
                     GenericAdmin.Configuration.Properties.Resources.InvalidInputCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning); 
                 return false;
             }
-            _ListNameOrig = _listInfo.Name;
+            _listNameOrig = _listInfo.Name;
             _listName.Text = name; 
             return true; 
         }
@@ -162,14 +162,14 @@ namespace AnalyticsConfiguration.UserControls
         {
             // To check for valid IP-addresses, we use System.Uri.CheckHostName method.
             // We accept both DNS- and IP-addresses.
-            UriHostNameType hnResult = Uri.CheckHostName(addr);
+            UriHostNameType hostNameType = Uri.CheckHostName(addr);
             // IPv6 addresses and unknown or basic host types are rejected; only DNS names and IPv4
             // addresses pass.
-            return (hnResult == UriHostNameType.Dns || hnResult == UriHostNameType.IPv4);
+            return (hostNameType == UriHostNameType.Dns || hostNameType == UriHostNameType.IPv4);
         }
 
         /// <summary>
-        /// Check validity og input then a new address is going to be inserted. 
+        /// Check validity of input when a new address is going to be inserted. 
         /// If new address complies to internet naming conventions it will be added to list. 
         /// If not, user is notified. 
         /// </summary>
@@ -215,30 +215,28 @@ namespace AnalyticsConfiguration.UserControls
         private void AddToListItem(string filename)
         {
             // Read ip numbers from input file
-            List<string> AddressesFromFile = _dataStore.ReadListItems(filename);
+            List<string> addressesFromFile = _dataStore.ReadListItems(filename);
 
             // Build a hash of existing addresses
             Dictionary<string, string> addressLookup = new Dictionary<string, string>(); 
-            foreach (DataStorage.IpInfo ada in _items) 
+            foreach (DataStorage.IpInfo existing in _items) 
             {
                 // The indexer assignment, rather than Add, tolerates duplicate names already
                 // present in the list.
-                addressLookup[ada.ObjectName] = "";     // to avoid crash: lazy lists issue 10501
+                addressLookup[existing.ObjectName] = "";     // to avoid crash: lazy lists issue 10501
             }
 
             // Add new addresses to list.
-            DataStorage.IpInfo IpInf;
-            foreach (string ada in AddressesFromFile)
+            foreach (string address in addressesFromFile)
             {
-                if (IsValidAddress(ada))
+                if (IsValidAddress(address))
                 {
-                    IpInf = new DataStorage.IpInfo(ada, "", "", "");
                     // Checks both existing entries and earlier lines of the same file, so a
                     // repeated line is added once.
-                    if (!addressLookup.ContainsKey(ada))    // Don't add ip-numbers twice.
+                    if (!addressLookup.ContainsKey(address))    // Don't add ip-numbers twice.
                     {
-                        addressLookup[ada] = ""; 
-                        _items.Add(IpInf);
+                        addressLookup[address] = ""; 
+                        _items.Add(new DataStorage.IpInfo(address, "", "", ""));
                         _dataStore.Updated = true;
                     }
                 }
@@ -252,9 +250,9 @@ namespace AnalyticsConfiguration.UserControls
         private void UpdateListBox()
         {
             _listItems.Items.Clear();
-            foreach (DataStorage.IpInfo strinfo in _items)
+            foreach (DataStorage.IpInfo ipInfo in _items)
             {
-                _listItems.Items.Add(strinfo.ObjectName);
+                _listItems.Items.Add(ipInfo.ObjectName);
             }
         }
 
@@ -353,7 +351,7 @@ namespace AnalyticsConfiguration.UserControls
             if (e.KeyCode == Keys.Escape && _listInfo != null)     // If user escape from modification...
             {
                 // Escape restores the name captured on load or on the last successful validation.
-                _listName.Text = _ListNameOrig;        // ... move back to original.
+                _listName.Text = _listNameOrig;        // ... move back to original.
             }
         }
 
