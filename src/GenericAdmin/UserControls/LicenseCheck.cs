@@ -39,7 +39,7 @@ public class LicenseCheck : GenericAdmin.Configuration.UserControls.ConfPanel
     //defines a delegate - signature is arbitrary - mine takes no params.
     public delegate void ConnectionLicenseKeyChanged();
 
-    static ConnectionLicenseKeyChanged g;
+    static ConnectionLicenseKeyChanged _clkChanged;
 
     /// <summary>
     /// Handlers are held in one static delegate, so every LicenseCheck instance shares the same
@@ -49,9 +49,9 @@ public class LicenseCheck : GenericAdmin.Configuration.UserControls.ConfPanel
     public static event ConnectionLicenseKeyChanged CLKChangedEvent
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
-        add { g += value; }
+        add { _clkChanged += value; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        remove { g -= value; }
+        remove { _clkChanged -= value; }
     }
 
     //***********************************************
@@ -260,7 +260,7 @@ public class LicenseCheck : GenericAdmin.Configuration.UserControls.ConfPanel
 		FireUpdateDataEvent();
 
         // Raised after the panel has updated itself, so subscribers read the new label state.
-        g();
+        _clkChanged();
 
     }
 
